@@ -1,0 +1,9 @@
+namespace AgeCalc;
+
+public partial class AppShell : Shell
+{
+    public AppShell()
+    {
+        InitializeComponent();
+    }
+}

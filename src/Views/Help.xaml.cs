@@ -1,0 +1,9 @@
+namespace AgeCalc;
+
+public partial class Help : ContentPage
+{
+    public Help()
+    {
+        InitializeComponent();
+    }
+}
