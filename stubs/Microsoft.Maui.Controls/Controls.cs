@@ -106,7 +106,7 @@ namespace Microsoft.Maui.Controls
         public override IEnumerable<Element> LogicalChildren => base.LogicalChildren.Append(Content!).OfType<Element>();
 
         // A named overlay shows the labels in it that carry no name of their own.
-        public override string? Display => string.Join(" ", LogicalChildren.SelectMany(Texts));
+        public override string? Display => string.Join(" ", LogicalChildren.SelectMany(Texts)) is { Length: > 0 } texts ? texts : null;
 
         static IEnumerable<string?> Texts(Element element) => element switch
         {
