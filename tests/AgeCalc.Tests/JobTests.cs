@@ -79,6 +79,41 @@ public class JobTests : AppStart
     }
 
     [Fact]
+    public void RateOpensTheStorePage()
+    {
+        Assert.True(Phone.Tap("tapLike"));
+
+        Assert.Equal(["Browser opens https://play.google.com/store/apps/details?id=com.example.agecalculator"], Phone.Shown);
+    }
+
+    [Fact]
+    public void ShareComposesAMailWithTheStoreLink()
+    {
+        Assert.True(Phone.Tap("tapShare"));
+
+        Assert.Equal(["Mail composer: To: ; Subject: Nice App - Age Calculator; Body: Download App - https://play.google.com/store/apps/details?id=com.example.agecalculator"], Phone.Shown);
+    }
+
+    [Fact]
+    public void FeedbackComposesAMailToTheFeedbackAddress()
+    {
+        Assert.True(Phone.Tap("tapEmail"));
+
+        Assert.StartsWith("Mail composer: To: feedback@example.com; Subject: Age Calculator;", Assert.Single(Phone.Shown));
+    }
+
+    [Fact]
+    public void OtherAppsListsFiveAppsAndOpensTheTappedOnesStorePage()
+    {
+        Assert.True(Phone.Tap("btnOtherApps"));
+
+        Assert.Equal("Other Apps", Assert.IsType<OtherApp>(Phone.Page).Title);
+        Assert.Equal(5, Find<ListView>("listview").ItemsSource!.Cast<AppData>().Count());
+        Assert.True(Phone.Tap("listview", 3));
+        Assert.Equal(["Browser opens https://play.google.com/store/apps/details?id=com.example.worldclock"], Phone.Shown);
+    }
+
+    [Fact]
     public void HelpOpensTheHelpPage()
     {
         Assert.True(Phone.Tap("btnHelp"));
