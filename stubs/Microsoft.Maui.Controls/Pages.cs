@@ -84,7 +84,7 @@ namespace Microsoft.Maui.Controls
         {
             if (stack.Count < 2) return Task.FromResult<Page?>(null);
             var page = stack[^1];
-            stack.Remove(page);
+            stack.RemoveAt(stack.Count - 1);
             CurrentPage.SendAppearing();
             return Task.FromResult<Page?>(page);
         }
