@@ -23,7 +23,7 @@ namespace AgeCalc
             var dateDifference = d2.Subtract(d1);
 
             int totalYears = d2.Year - d1.Year;
-            if (d1 > d2.AddYears(-totalYears)) totalYears--;
+            if (d1.AddYears(totalYears) > d2) totalYears--;
 
             lblYear.Text = $"{totalYears} ";
 
@@ -76,7 +76,7 @@ namespace AgeCalc
 
             while (future <= endDate)
             {
-                future = future.AddMonths(1);
+                future = startDate.AddYears(year).AddMonths(totalMonths + 1);
                 totalMonths++;
             }
 

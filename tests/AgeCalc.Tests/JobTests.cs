@@ -28,6 +28,15 @@ public class JobTests : AppStart
         Assert.Equal(["36", "Years", "3", "Months", "26", "Days"],
             Texts("lblAgeYear", "lblAgeYearText", "lblAgeMonth", "lblAgeMonthText", "lblAgeDays", "lblAgeDaysText"));
         Assert.Equal(["36 ", "13267.00 ", "318408.00 ", "19104480 ", "1146268800 "], Texts("lblYear", "lblDay", "lblHours", "lblMin", "lblsec"));
+
+        // Month ends: the months count from the birth date itself, and a 29 February birthday falls on 28 February.
+        foreach (var (birth, asOf, age) in new[] { ("31/01/2026", "30/03/2026", "0 1 30"), ("29/02/2000", "28/02/2001", "1 0 0") })
+        {
+            Phone.Back();
+            Pick(birth, asOf);
+            Assert.True(Phone.Tap("btnShow"));
+            Assert.Equal(age, string.Join(" ", Texts("lblAgeYear", "lblAgeMonth", "lblAgeDays")));
+        }
     }
 
     [Fact]
@@ -76,6 +85,11 @@ public class JobTests : AppStart
         var points = Find<SfCartesianChart>("chart1").Series.Single().Points;
         Assert.Equal([("Monday", 5), ("Tuesday", 5), ("Wednesday", 5), ("Thursday", 6), ("Friday", 5), ("Saturday", 5), ("Sunday", 5)],
             points.Select(point => ((string)point.X!, (int)point.Y!)));
+
+        Phone.Back();
+        Pick("29/02/2000", "28/02/2001");
+        Assert.True(Phone.Tap("tapChart"));
+        Assert.Equal("1", Texts("lblTotal").Single());
     }
 
     [Fact]

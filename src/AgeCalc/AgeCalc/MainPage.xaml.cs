@@ -180,7 +180,7 @@ namespace AgeCalc
 
             var timeSpan =EndDate.Subtract(StartDate);
             int age = EndDate.Year - StartDate.Year;
-            if(StartDate > EndDate.AddYears(-age))
+            if(StartDate.AddYears(age) > EndDate)
             {
                 age--;
             }
@@ -210,7 +210,7 @@ namespace AgeCalc
             DateTime tempBaseDate = startDate.AddYears(year);
             while(tempBaseDate <= endDate)
             {
-                tempBaseDate = tempBaseDate.AddMonths(1);
+                tempBaseDate = startDate.AddYears(year).AddMonths(monthCount + 1);
                 monthCount++;
             }
             if(monthCount > 0)
