@@ -11,7 +11,7 @@ namespace AgeCalc
 {
     public partial class MainPage : ContentPage
     {
-        bool isTImeIncluded = false;
+        bool isTimeIncluded = false;
 
         DataPass data = new DataPass();
 
@@ -108,7 +108,7 @@ namespace AgeCalc
         }
         private void btnIncludeTime_Toggled(object sender, ToggledEventArgs e)
         {
-            isTImeIncluded = e.Value;
+            isTimeIncluded = e.Value;
             ShowHideTime();
         }
         private void tapDateS_Tapped(object sender, EventArgs e)
@@ -129,7 +129,7 @@ namespace AgeCalc
         }
         private void ShowHideTime()
         {
-            if (isTImeIncluded)
+            if (isTimeIncluded)
             {
                 timePickerE.IsVisible = true;
                 timePickerEimg.IsVisible = true;
@@ -161,7 +161,7 @@ namespace AgeCalc
                 isvalid = false;
             }
             DateTime StartDate, EndDate;
-            if (isTImeIncluded)
+            if (isTimeIncluded)
             {
                  StartDate = new DateTime(datePicker.Date.Year, datePicker.Date.Month, datePicker.Date.Day, timePicker.Time.Hours, timePicker.Time.Minutes, timePicker.Time.Seconds);
                  EndDate = new DateTime(datePickerE.Date.Year, datePickerE.Date.Month, datePickerE.Date.Day, timePickerE.Time.Hours, timePickerE.Time.Minutes, timePickerE.Time.Seconds);
@@ -178,7 +178,6 @@ namespace AgeCalc
                 isvalid = false;
             }
 
-            var timeSpan =EndDate.Subtract(StartDate);
             int age = EndDate.Year - StartDate.Year;
             if(StartDate.AddYears(age) > EndDate)
             {
@@ -187,7 +186,7 @@ namespace AgeCalc
             
             data.StartDate = StartDate;
             data.EndDate = EndDate;
-            data.isTimeIncluded = isTImeIncluded;
+            data.isTimeIncluded = isTimeIncluded;
             data.Age = age;
             return isvalid;
         }

@@ -61,7 +61,7 @@ namespace AgeCalc
             }
             else
             {
-                lblAgeHours.Text = ""; ;
+                lblAgeHours.Text = "";
                 lblAgeHoursText.Text = "";
                 lblAgeMin.Text = "";
                 lblAgeMinText.Text = "";
